@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class ThemesData {
+	public int unlockOnLevel;
+	public bool isUnlocked;
+}

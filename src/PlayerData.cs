@@ -39,6 +39,7 @@ public class PlayerData : MonoBehaviour {
 		int tempBet = 0;
 		int tempBetMultiplier = 1;
 		int tempBetCounter = 1;
+		unlocked_Bets.Clear ();
 
 		for (int i = 0; i < Preferences.playerlevel; i++) {
 			
@@ -95,6 +96,7 @@ public class PlayerData : MonoBehaviour {
 		if (Preferences.playerxp >=targetXP) {
 			Preferences.playerxp -= targetXP;
 			++Preferences.playerlevel;
+			CalculateBetForThisLevel ();
 			UpdateXP ();
 
 

@@ -21,6 +21,7 @@ public class ShopManager : MonoBehaviour {
 		if (instance == null) {
 			instance = this;
 			DontDestroyOnLoad (gameObject);
+			SetupUI ();
 		} else {
 			Destroy (this);
 		}

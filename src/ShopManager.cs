@@ -23,7 +23,7 @@ public class ShopManager : MonoBehaviour {
 			DontDestroyOnLoad (gameObject);
 			SetupUI ();
 		} else {
-			Destroy (this);
+			Destroy (gameObject);
 		}
 	}
 

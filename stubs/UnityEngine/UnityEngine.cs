@@ -20,6 +20,9 @@ namespace UnityEngine {
 				component.gameObject.components.Remove (component);
 				Engine.behaviours.Remove (component as MonoBehaviour);
 			}
+			if (obj is GameObject gameObject) {
+				gameObject.components.ToList ().ForEach (Destroy);
+			}
 		}
 
 		// No scene is unloaded here, so every object already outlives its scene.

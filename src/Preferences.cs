@@ -6,7 +6,7 @@ public static class Preferences
 	const string PLAYERLEVEL = "playerlevel";
 	const string PLAYERXP = "playerxp";
 	const string SPIN_WHEEL = "spinWheel";
-	const string UNLOCKEDLEVELS = "unlockedTheme";
+	const string UNLOCKED_THEME = "unlockedTheme";
 	const string LAST_DAILYBONUS_DATE = "lastDailyBonusDate";
 	const string LAST_DAILYBONUS_NUMBER = "lastDailyBonusNumber";
 	const string FIRST_TIME_LOGIN_DATE = "firstTimeLoginDate";
@@ -58,8 +58,8 @@ public static class Preferences
 
 
 	public static int unlockedTheme{
-		get{return PlayerPrefs.GetInt(UNLOCKEDLEVELS,1);}
-		set{PlayerPrefs.SetInt(UNLOCKEDLEVELS,value);}
+		get{return PlayerPrefs.GetInt(UNLOCKED_THEME,1);}
+		set{PlayerPrefs.SetInt(UNLOCKED_THEME,value);}
 	}
 
 
